@@ -36,7 +36,7 @@ namespace MobOpenCart.Views
         }
         void GetUrl()
         {
-            webView.Source = "http://raltedex.com.tm:8088/";
+            webView.Source = App.Url;
 
             webView.Navigated += (s, e) =>
             {
@@ -59,7 +59,7 @@ namespace MobOpenCart.Views
 
         private void webviewNavigated(object sender, WebNavigatedEventArgs e)
         {
-            if (e.Url != "http://raltedex.com.tm:8088/")
+            if (e.Url != App.Url)
             {
                 //show back button
                 viewBackButton(this.Resources);

@@ -1,0 +1,13 @@
+using MobOpenCart.Views;
+using Xamarin.Forms;
+
+namespace MobOpenCart
+{
+    public class AppShell : Shell
+    {
+        public AppShell()
+        {
+            Items.Add(new ShellContent { ContentTemplate = new DataTemplate(typeof(HomePage)) });
+        }
+    }
+}

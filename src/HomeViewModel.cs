@@ -1,0 +1,7 @@
+namespace MobOpenCart.ViewModels
+{
+    public class HomeViewModel
+    {
+        public bool IsLoadProduct { get; set; }
+    }
+}
