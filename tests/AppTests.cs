@@ -19,4 +19,23 @@ public class AppTests
         Assert.False(label.IsVisible);
         Assert.True(web.IsVisible);
     }
+
+    [Fact]
+    public void BackKeySendsTheWebViewBackUntilTheHomeAddress()
+    {
+        var shell = Phone.Start();
+        var page = shell.CurrentPage;
+        var web = page.FindByName<WebView>("webView");
+        var backRequested = false;
+        web.GoBackRequested += (s, e) => backRequested = true;
+        web.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.NewPage, web.Source, App.Url + "about", WebNavigationResult.Success));
+        Assert.Equal("back.png", ((FileImageSource)Shell.GetBackButtonBehavior(page).IconOverride).File);
+        ((IWebViewController)web).CanGoBack = true;
+        Assert.True(shell.SendBackButtonPressed());
+        Assert.True(backRequested);
+        web.SendNavigated(new WebNavigatedEventArgs(WebNavigationEvent.Back, web.Source, App.Url, WebNavigationResult.Success));
+        Assert.Equal("null.png", ((FileImageSource)Shell.GetBackButtonBehavior(page).IconOverride).File);
+        ((IWebViewController)web).CanGoBack = false;
+        Assert.False(shell.SendBackButtonPressed());
+    }
 }
