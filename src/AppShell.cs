@@ -8,6 +8,7 @@ namespace MobOpenCart
         public AppShell()
         {
             Items.Add(new ShellContent { ContentTemplate = new DataTemplate(typeof(HomePage)) });
+            Routing.RegisterRoute(nameof(ItemDetailPage), typeof(ItemDetailPage));
         }
     }
 }

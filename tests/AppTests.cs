@@ -38,4 +38,14 @@ public class AppTests
         ((IWebViewController)web).CanGoBack = false;
         Assert.False(shell.SendBackButtonPressed());
     }
+
+    [Fact]
+    public async Task RouteOpensTheItemPage()
+    {
+        var shell = Phone.Start();
+        await shell.GoToAsync("ItemDetailPage?Title=Tea&Text=Green tea&Description=100 g");
+        var page = Assert.IsType<ItemDetailPage>(shell.CurrentPage);
+        Assert.Equal("Tea", page.Title);
+        Assert.Equal(new[] { "Text:", "Green tea", "Description:", "100 g" }, ((StackLayout)page.Content).Children.Select(view => ((Label)view).Text));
+    }
 }
