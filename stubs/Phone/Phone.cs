@@ -27,7 +27,7 @@ public class Phone : DispatchProxy
         Device.PlatformServices = DispatchProxy.Create<IPlatformServices, Phone>();
         DependencyService.RegisterSingleton(DispatchProxy.Create<ISystemResourcesProvider, Phone>());
         var shell = (Shell)new App().MainPage;
-        ((Page)((IShellContentController)shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent()).SendAppearing();
+        ((IShellContentController)shell.CurrentItem.CurrentItem.CurrentItem).GetOrCreateContent().SendAppearing();
         return shell;
     }
 
